@@ -81,6 +81,7 @@ namespace gradeBook1
                     for (int j = 0; j < x; j++)
                         dt.Rows[i][j] = values[j];
                 }
+                reader.Close();
             }
             catch
             {
