@@ -79,13 +79,13 @@ namespace gradeBook1
                     cm = ss.Insert(l + i * 5, ", ");
                     ss = cm;
                 }
-                if (l == 0) ss = ss.Remove(0, 1);
+                if (l == 0) ss = ss.Remove(0, 2);
             }
             if (ss.Length > 2)
             {
                 char[] ch = ss.ToCharArray();
                 if (ch[0] == '-' & ch[1] == ',')
-                    ss = ss.Remove(1, 1);
+                    ss = ss.Remove(1, 2);
             }
             if (s.Length > 1)
             {
