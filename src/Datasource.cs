@@ -55,8 +55,9 @@ namespace gradeBook1
                 cmd.CommandText = sql;
                 obj = cmd.ExecuteScalar();
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             return obj;
         }
@@ -83,8 +84,9 @@ namespace gradeBook1
                 }
                 reader.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             return dt;
         }

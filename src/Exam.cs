@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 namespace gradeBook1
 {
@@ -18,9 +19,9 @@ namespace gradeBook1
         {
             if (examId == 0)
                 sql = "INSERT INTO Exam1(examName, examPoints, examDate, catId) " +
-                    "VALUES('" + u.SqlString(name) + "', " + pts + ", '" + d + "', " + catId + ");";
+                    "VALUES('" + u.SqlString(name) + "', " + pts.ToString(CultureInfo.InvariantCulture) + ", '" + d + "', " + catId + ");";
             else
-                sql = "UPDATE Exam1 SET examName='" + u.SqlString(name) + "', examPoints= " + pts +
+                sql = "UPDATE Exam1 SET examName='" + u.SqlString(name) + "', examPoints= " + pts.ToString(CultureInfo.InvariantCulture) +
                     ", examDate= '" + d + "', catId=" + catId + " WHERE id= " + examId + ";";
             return ds.ExecSQL(sql);
         }
@@ -29,10 +30,10 @@ namespace gradeBook1
             if (catId == 0)
                 sql = "INSERT INTO ExamCategory(catName, catCode, pointsWeight, subjectId) " +
                     "VALUES('" + u.SqlString(catName) + "', '" + u.SqlString(catCode) +
-                    "', " + ptsWeight + ", " + subjId + ");";
+                    "', " + ptsWeight.ToString(CultureInfo.InvariantCulture) + ", " + subjId + ");";
             else
                 sql = "UPDATE ExamCategory SET catName='" + u.SqlString(catName) + "', pointsWeight=" +
-                    ptsWeight + ", catCode='" + u.SqlString(catCode) + "' WHERE id =" +
+                    ptsWeight.ToString(CultureInfo.InvariantCulture) + ", catCode='" + u.SqlString(catCode) + "' WHERE id =" +
                     catId + ";";
             return ds.ExecSQL(sql);
         }
@@ -67,9 +68,9 @@ namespace gradeBook1
         {
             if (scoreId == 0)
                 sql = "INSERT INTO ExamScore(studId, examId, score) VALUES(" + studId + ", "
-                    + examId + ", " + score + ");";
+                    + examId + ", " + score.ToString(CultureInfo.InvariantCulture) + ");";
             else
-                sql = "UPDATE ExamScore SET score= " + score + " WHERE id=" + scoreId + ";";
+                sql = "UPDATE ExamScore SET score= " + score.ToString(CultureInfo.InvariantCulture) + " WHERE id=" + scoreId + ";";
             return ds.ExecSQL(sql);
         }
         public DataTable LoadScore(int sid, int examId)

@@ -16,15 +16,18 @@ public class DatasourceTests
         Assert.Equal(2, table.Columns.Count);
         Assert.Equal(newest.ToString(), table.Rows[0][0]);
         ds.CloseDatabase();
-        Assert.Null(ds.ExecScalar("SELECT max(id) FROM LevelSy;"));
+        Assert.True(TestDb.ShowsBox(() => ds.ExecScalar("SELECT max(id) FROM LevelSy;")));
     }
 
     [Fact]
-    public void FailingStatementGivesEmptyTableAndNull()
+    public void FailingStatementIsShownAndGivesEmptyTableAndNull()
     {
         Datasource ds = TestDb.Open();
-        DataTable table = ds.GetData("SELECT nothing FROM nowhere;");
+        DataTable table = null;
+        object value = "";
+        Assert.True(TestDb.ShowsBox(() => table = ds.GetData("SELECT nothing FROM nowhere;")));
         Assert.Equal(0, table.Columns.Count + table.Rows.Count);
-        Assert.Null(ds.ExecScalar("SELECT nothing FROM nowhere;"));
+        Assert.True(TestDb.ShowsBox(() => value = ds.ExecScalar("SELECT nothing FROM nowhere;")));
+        Assert.Null(value);
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using gradeBook1;
 using Xunit;
 
@@ -10,6 +12,26 @@ static class TestDb
     // GRADEBOOK_DB, else the database that stubs/start-db makes for the tests on this machine.
     public static Datasource Open() => new Datasource(Environment.GetEnvironmentVariable("GRADEBOOK_DB") ??
         "Host=localhost;Username=gradebook;Password=gradebook;Database=gradebook_test");
+
+    // Runs the call and closes each MessageBox that it shows (the tests run under a display); true when one was shown.
+    public static bool ShowsBox(Action call)
+    {
+        bool shown = false;
+        using (Timer timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    shown = true;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            call();
+        }
+        return shown;
+    }
 
     public static int YearLevel(Datasource ds)
     {
