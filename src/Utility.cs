@@ -35,9 +35,8 @@ namespace gradeBook1
             double d = Convert.ToDouble(s);
             d = Math.Round(d, 2);
             s = d.ToString();
-            string[] ss = new string[2];
             if (!s.Contains(".")) s += ".00";
-            ss = s.Split(".".ToCharArray());
+            string[] ss = s.Split(".".ToCharArray());
             if (ss[1].Length == 1) ss[1] = ss[1].PadRight(2, '0');
             if (ss[0].Length > 3)
             {
@@ -67,7 +66,6 @@ namespace gradeBook1
         }
         public string Comma2(string ss)// puts comma at every 3 digits for a double string
         {
-            string cm = string.Empty;
             string[] s = ss.Split(".".ToCharArray());
             ss = s[0];
             int l = ss.Length % 3;
@@ -76,15 +74,13 @@ namespace gradeBook1
             {
                 for (int i = 0; i < quotient; i++)
                 {
-                    cm = ss.Insert(l + i * 5, ", ");
-                    ss = cm;
+                    ss = ss.Insert(l + i * 5, ", ");
                 }
                 if (l == 0) ss = ss.Remove(0, 2);
             }
             if (ss.Length > 2)
             {
-                char[] ch = ss.ToCharArray();
-                if (ch[0] == '-' & ch[1] == ',')
+                if (ss[0] == '-' & ss[1] == ',')
                     ss = ss.Remove(1, 2);
             }
             if (s.Length > 1)
@@ -105,7 +101,7 @@ namespace gradeBook1
             s = string.Empty;
             for (int i = 0; i < ch.Length; i++)
             {
-                if (ch[i] == ',' | ch[i] == ' ') continue; ;
+                if (ch[i] == ',' | ch[i] == ' ') continue;
                 s += ch[i];
             }
             return s;
