@@ -97,7 +97,7 @@ namespace gradeBook1
             {
                 avg += Convert.ToDouble(dt.Rows[i][1]) / Convert.ToDouble(dt.Rows[i][0]);
             }
-            avg /= Convert.ToDouble(dt.Rows.Count);
+            avg /= dt.Rows.Count;
             return avg;
         }
         public bool HasExams(int subjId)
