@@ -12,9 +12,9 @@ namespace gradeBook1
         private IDbConnection conn = null;
 
 
-        public Datasource(string conn)
+        public Datasource(string connectionString)
         {
-            connString = conn;
+            connString = connectionString;
             Connect();
         }
         private void Connect()
@@ -70,7 +70,6 @@ namespace gradeBook1
                 cmd.CommandText = sql;
                 IDataReader reader = cmd.ExecuteReader();
                 object[] values = new object[reader.FieldCount];
-                dt = new DataTable();
                 for (int i = 0; i < reader.FieldCount; i++)
                 {
                     dt.Columns.Add();
